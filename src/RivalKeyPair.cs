@@ -1,0 +1,11 @@
+namespace TubeStar
+{
+    using System;
+
+    [Serializable]
+    public class RivalKeyPair
+    {
+        public string Key;
+        public string Value;
+    }
+}

@@ -1,0 +1,11 @@
+namespace TubeStar
+{
+    using System;
+
+    [Serializable]
+    public class SerializableKeyPair
+    {
+        public int Key;
+        public string Value;
+    }
+}
