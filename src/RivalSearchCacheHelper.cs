@@ -39,6 +39,7 @@ namespace TubeStar
             if (_cache.CacheTime < DateTime.Now.AddDays(-7))
             {
                 _cache.SearchCache = new List<RivalKeyPair>();
+                _cache.CacheTime = DateTime.Now;
                 SaveData();
                 return null;
             }
