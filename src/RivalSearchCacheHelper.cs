@@ -79,10 +79,10 @@ namespace TubeStar
 
         void LoadData()
         {
-            if (File.Exists(SettingsFile))
+            if (File.Exists(CacheFile))
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                using (FileStream file = File.Open(SettingsFile, FileMode.Open))
+                using (FileStream file = File.Open(CacheFile, FileMode.Open))
                 {
                     try
                     {
@@ -99,13 +99,13 @@ namespace TubeStar
         public void SaveData()
         {
             BinaryFormatter bf = new BinaryFormatter();
-            using (FileStream file = File.Create(SettingsFile))
+            using (FileStream file = File.Create(CacheFile))
             {
                 bf.Serialize(file, _cache);
             }
         }
 
-        string SettingsFile
+        string CacheFile
         {
             get
             {
