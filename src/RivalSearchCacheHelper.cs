@@ -60,17 +60,17 @@ namespace TubeStar
             {
                 _cache.SearchCache = new List<RivalKeyPair>();
             }
-            bool setted = false;
+            bool replaced = false;
             foreach (var p in _cache.SearchCache)
             {
                 if (p.Key == key)
                 {
                     p.Value = value;
-                    setted = true;
+                    replaced = true;
                     break;
                 }
             }
-            if (!setted)
+            if (!replaced)
             {
                 _cache.SearchCache.Add(new RivalKeyPair { Key = key, Value = value });
             }

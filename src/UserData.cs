@@ -92,17 +92,17 @@ namespace TubeStar
             {
                 _settings.CustomCategoryNames = new List<SerializableKeyPair>();
             }
-            bool setted = false;
+            bool replaced = false;
             foreach (var p in _settings.CustomCategoryNames)
             {
                 if (p.Key == key)
                 {
                     p.Value = value;
-                    setted = true;
+                    replaced = true;
                     break;
                 }
             }
-            if (!setted)
+            if (!replaced)
             {
                 _settings.CustomCategoryNames.Add(new SerializableKeyPair { Key = key, Value = value });
             }
